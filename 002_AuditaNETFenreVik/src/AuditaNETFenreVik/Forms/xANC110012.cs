@@ -1,6 +1,6 @@
-using NASA.CONSOFT.Satelites.Guardata.Core.BusinessLayer;
-using NASA.CONSOFT.Satelites.Guardata.Core.EntityObjects;
-using NASA.CONSOFT.WinForms;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
+using LORVAVEX.MINETRA.WinForms;
 
 namespace AuditaNETFenreVik.Forms
 {

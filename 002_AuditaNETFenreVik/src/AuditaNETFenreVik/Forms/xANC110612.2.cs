@@ -3,24 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CFDLib.CFDV40.Complemento;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using LORVAVEX.MINETRA.AuditaNET.Comprobante;
-using LORVAVEX.MINETRA.AuditaNET.Core;
-using LORVAVEX.MINETRA.AuditaNET.Importacion.FenreVik;
-using LORVAVEX.MINETRA.AuditaNET.ImportGCLib;
-using LORVAVEX.MINETRA.AuditaNET.ImportGCLib.DTO;
-using LORVAVEX.MINETRA.BackupLib;
-using LORVAVEX.MINETRA.CFD;
-using LORVAVEX.MINETRA.DataAccess.Procnasa;
-using LORVAVEX.MINETRA.General;
-using LORVAVEX.MINETRA.GenericDataAccess;
-using LORVAVEX.MINETRA.LogicLib;
 using LORVAVEX.MINETRA.WinForms;
 
 namespace AuditaNETFenreVik.Forms

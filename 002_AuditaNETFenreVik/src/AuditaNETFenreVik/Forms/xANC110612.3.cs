@@ -10,27 +10,27 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using NASA.PROCNASA.GLOBAL;
-using NASA.CONSOFT.CoreFoundation;
-using NASA.CONSOFT.CoreFoundation.eBook.EntityObjects;
-using NASA.PROCNASA.BackgroundTask;
-using NASA.PROCNASA.Controls;
+using static LORVAVEX.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+using LORVAVEX.PROCNASA.BackgroundTask;
+using LORVAVEX.PROCNASA.Controls;
 using System.IO;
-using NASA.PROCNASA.Security.EntityObjects;
+using LORVAVEX.PROCNASA.Security.EntityObjects;
 using AuditaNETCoreFenreVik.BusinessLayer;
-using NASA.PROCNASA.DataAccess;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.CONSOFT.Satelites.Guardata.Core.BusinessLayer;
-using NASA.CONSOFT.Satelites.Guardata.Core.EntityObjects;
-using NASA.CONSOFT.Satelites.AuditaNET.Core.BusinessLayer;
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.PROCNASA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using System.Collections.Concurrent;
-using NASA.CONSOFT.WinForms.Common;
-using NASA.CONSOFT.WinForms.Common.Classes;
+using LORVAVEX.MINETRA.WinForms.Common;
+using LORVAVEX.MINETRA.WinForms.Common.Classes;
 
 namespace AuditaNETFenreVik.Forms
 {
-    public partial class xANC110612 : NASA.CONSOFT.WinForms.eBookGeneralRibbonForm
+    public partial class xANC110612 : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
     {
         /// <summary>
         /// Load handler. bEnableEvents is the form's re-entrancy guard: handlers run only while it
@@ -365,7 +365,7 @@ namespace AuditaNETFenreVik.Forms
         /// <summary>
         /// Only signals FINISHED, or ERROR if firing FINISHED throws. No search is done here.
         /// </summary>
-        private void SearchDateRange(CLS_gMaestraBAL gMaestraBAL, String Fini, String Ffin, Boolean MostrarCancelados, string Origen)
+        private void SearchDateRange(LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer.CLS_gMaestraBAL gMaestraBAL, String Fini, String Ffin, Boolean MostrarCancelados, string Origen)
         {
             try
             {
@@ -419,8 +419,8 @@ namespace AuditaNETFenreVik.Forms
                 string Satellite = CurrentSettings.SatelliteName.ToString();
                 if (Satellite == "AUDITANET")
                 {
-                    NASA.CONSOFT.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL MyClsGeneralConfigBAL = new NASA.CONSOFT.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL();
-                    NASA.CONSOFT.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info GeneralConfigInfo = new NASA.CONSOFT.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info();
+                    LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL MyClsGeneralConfigBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL();
+                    LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info GeneralConfigInfo = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info();
                     GeneralConfigInfo = MyClsGeneralConfigBAL.GetGeneralConfigInfo();
                     if (GeneralConfigInfo.TipoFecha == "Fecha de Facturación")
                     {
@@ -473,7 +473,7 @@ namespace AuditaNETFenreVik.Forms
                             // the UI is waiting on the splash.
                             hashTableSubTotale.Add("@ChkRangoFecha", UsarRangoFechascheckBox.Checked ? 1 : 0);
                             hashTableSubTotale.Add("@BusquedaPor", BusquedaPorcomboBoxEdit.Text.ToUpper());
-                            hashTableSubTotale.Add("@USR", NASA.PROCNASA.GLOBAL.gUsuario.Iniciales);
+                            hashTableSubTotale.Add("@USR", LORVAVEX.PROCNASA.GLOBAL.gUsuario.Iniciales);
                             hashTableSubTotale.Add("@CampoFecha", strFiltroTimbrado);
                             // Before the procedure is called, the report definition is looked up
                             // and created if it is missing or has an Id of zero or less. AuditaNET

@@ -5,7 +5,6 @@ namespace AuditaNETFenreVik.Forms
     using LORVAVEX.MINETRA.Core;
     using LORVAVEX.MINETRA.WinForms;
     using LORVAVEX.MINETRA.WinForms.Common;
-    using LORVAVEX.MINETRA.WinForms.XtEBook;
     using DevExpress.XtraEditors;
     using LORVAVEX.MINETRA.Core.Globales;
     using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
@@ -16,7 +15,6 @@ namespace AuditaNETFenreVik.Forms
     using LORVAVEX.MINETRA.CoreFoundation.eBook;
     using System.Collections.Generic;
     using System.Data;
-    using LORVAVEX.MINETRA.WinForms.Common.eBookExportImport;
     using DevExpress.XtraSplashScreen;
 
     #endregion
@@ -534,7 +532,7 @@ namespace AuditaNETFenreVik.Forms
                         // Only with a calling session (SesionId > 0) are values handed over.
                         if (SesionId > 0)
                         {
-                            var comprobanteSINF = TempGridCheckMarkSelection.GetSelectedRow(0) as CLS_gMaestraInfo;
+                            var comprobanteSINF = GetSelectedMaestraInfo(0);
                             if (comprobanteSINF != null)
                             {
                                 // ID, emitter RFC, UUID and total are written to the session
@@ -547,9 +545,10 @@ namespace AuditaNETFenreVik.Forms
                                 sess.putVar("UUID_FIELD", comprobanteSINF.uuid);
                                 sess.putVar("TOTAL_FIELD", comprobanteSINF.Total.ToString());
                                 this.Close();
+                                return;
                             }
                         }
-                        // This refresh also runs when no session exists or the row does not cast.
+                        // Without a session nothing is handed over and the search is refreshed.
                         bEnableEvents = true;
                         SearchSimpleButton.PerformClick();
                         bEnableEvents = false;
@@ -637,7 +636,7 @@ namespace AuditaNETFenreVik.Forms
                     {
                         using (xANV100010 frm = new xANV100010())
                         {
-                            CLS_gMaestraInfo gMaestraInfo = TempGridCheckMarkSelection.GetSelectedRow(0) as CLS_gMaestraInfo;
+                            CLS_gMaestraInfo gMaestraInfo = GetSelectedMaestraInfo(0);
                             // Only cancelled records have a receipt to show.
                             if (!gMaestraInfo.Cancelado)
                             {
@@ -682,6 +681,21 @@ namespace AuditaNETFenreVik.Forms
                     TempGridCheckMarkSelection.ClearSelection();
                 }
             }
+        }
+
+        /// <summary>
+        /// Builds the voucher of a selected grid row. The search binds a DataTable, so each selected
+        /// row is a DataRowView of it; placeholder rows give ID 0.
+        /// </summary>
+        private CLS_gMaestraInfo GetSelectedMaestraInfo(int i)
+        {
+            DataRow row = ((DataRowView)TempGridCheckMarkSelection.GetSelectedRow(i)).Row;
+            int ID = 0;
+            double Total = 0;
+            int.TryParse(row["ID"].ToString(), out ID);
+            double.TryParse(row["TOTAL"].ToString(), out Total);
+            return new CLS_gMaestraInfo() { ID = ID, Cancelado = Convert.ToBoolean(row["CANCELADO"]), uuid = row["UUID"].ToString(), Serie = row["SERIE"].ToString(), Folio = row["FOLIO"].ToString(),
+                Origen = row["ORIGEN"].ToString(), RFCEmisor = row["RFCEMISOR"].ToString(), RFCReceptor = row["RFCRECEPTOR"].ToString(), Total = Total };
         }
 
         #endregion Event Handler

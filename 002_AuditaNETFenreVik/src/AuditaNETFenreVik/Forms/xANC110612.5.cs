@@ -7,15 +7,9 @@ using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPivotGrid;
-using DevExpress.Data.Filtering;
-using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraVerticalGrid.Events;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using LORVAVEX.PROCNASA.Core.EntityObjects;
-using LORVAVEX.PROCNASA.Common;
 using LORVAVEX.PROCNASA.BusinessLayer;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.WinForms.Common;
@@ -375,9 +369,7 @@ namespace AuditaNETFenreVik.Forms
 										continue;
 									try
 									{
-										// i is zero-based here, so a selection of 5 shows "0 de 5"
-										// for the first receipt.
-										splashScreenManager1.SetWaitFormCaption(string.Format("Exportando [{0} de {1}]", i, TempGridCheckMarkSelection.SelectedCount));
+										splashScreenManager1.SetWaitFormCaption(string.Format("Exportando [{0} de {1}]", i + 1, TempGridCheckMarkSelection.SelectedCount));
 										splashScreenManager1.SetWaitFormDescription(string.Format("Exportando [{0}] ...", gMaestraInfo.uuid));
 										string xml = CurrentSettings.m_gMaestraBAL.GetGenericXML(gMaestraInfo.uuid);
 										if (!string.IsNullOrEmpty(xml))

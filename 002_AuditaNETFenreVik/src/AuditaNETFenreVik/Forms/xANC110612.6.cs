@@ -5,9 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using CFDLib;
 using DevExpress.Data;
-using DevExpress.Data.Summary;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -15,12 +13,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects;
-using LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Entities;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.FenreVik;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.FenreVik.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core;
@@ -30,9 +23,7 @@ using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.WinForms.Common;
 using LORVAVEX.MINETRA.WinForms.Common.Classes;
 using LORVAVEX.PROCNASA.BusinessLayer;
-using PROCNASA;
 using ClosedXML.Excel;
-using MinetraPresentation;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -67,7 +58,7 @@ namespace AuditaNETFenreVik.Forms
                         {
                             for (int i = 0; i < (TempGridCheckMarkSelection.SelectedCount); i++)
                             {
-                                CLS_gMaestraInfo Resource = TempGridCheckMarkSelection.GetSelectedRow(i) as CLS_gMaestraInfo;
+                                CLS_gMaestraInfo Resource = GetSelectedMaestraInfo(i);
                                 if (Resource != null)
                                 {
                                     try
@@ -177,7 +168,7 @@ namespace AuditaNETFenreVik.Forms
             string sWithMoreDecimals = String.Format(enUSNumberFormat, "{0:c2}", (e.Value));
             // Only these four amount columns get the en-US currency text. Other columns keep their
             // own display text.
-            if (e.Column.FieldName == "Total" || e.Column.FieldName == "Subtotal" || e.Column.FieldName == "Iva" || e.Column.FieldName == "Descuento")
+            if (e.Column.FieldName == "TOTAL" || e.Column.FieldName == "SUBTOTAL" || e.Column.FieldName == "IVA" || e.Column.FieldName == "DESCUENTO")
             {
                 e.DisplayText = sWithMoreDecimals;
             }

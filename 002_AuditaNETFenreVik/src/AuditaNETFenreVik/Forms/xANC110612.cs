@@ -14,29 +14,22 @@ namespace AuditaNETFenreVik.Forms
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
-    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-    using NASA.MINETRA.CoreFoundation.eBook.BusinessLayer;
-    using NASA.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
-    using NASA.MINETRA.CoreFoundation.eBook.EntityObjects;
-    using NASA.MINETRA.InternalBIOFile;
-    using NASA.MINETRA.IOFile;
-    using NASA.MINETRA.ReportController;
-    using NASA.MINETRA.Satelites.Guardata.Core.BusinessLayer;
-    using NASA.MINETRA.Satelites.Guardata.Core.EntityObjects;
-    using NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.InputEntityObjects;
-    using NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.ReportEntityObjects;
-    using NASA.MINETRA.WinForms.Common;
-    using NASA.MINETRA.WinForms.Common.Classes;
-    using NASA.EVRERA.Controls;
+    using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+    using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+    using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
+    using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
+    using LORVAVEX.MINETRA.WinForms.Common;
+    using LORVAVEX.MINETRA.WinForms.Common.Classes;
+    using LORVAVEX.PROCNASA.Controls;
 
-    public partial class xANC110612 : NASA.MINETRA.WinForms.eBookGeneralRibbonForm
+    public partial class xANC110612 : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
     {
-        private List<NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraList = null;
-        private List<NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraVigeList = null;
-        private List<NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraCancList = null;
-        private List<NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_AgrupacionesInfo> AgrupacionesList = null;
-        private List<NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraListFinal = null;
+        private List<LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraList = null;
+        private List<LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraVigeList = null;
+        private List<LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraCancList = null;
+        private List<LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_AgrupacionesInfo> AgrupacionesList = null;
+        private List<LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo> m_gMaestraListFinal = null;
 
         GridCheckBoxRowSelector TempGridCheckMarkSelection;
         private List<string> columnasNuevas = new List<string>();
@@ -61,14 +54,14 @@ namespace AuditaNETFenreVik.Forms
         //VALORES PARAMETROS FIJOS
         private string[] MonedasList = new string[] { "MXN", "PESOS" };
 
-        NASA.EVRERA.BackgroundTask.CLS_BackgroundCallBack callback;
-        NASA.EVRERA.BackgroundTask.CLS_BackgroundCallBack callback2;
+        LORVAVEX.PROCNASA.BackgroundTask.CLS_BackgroundCallBack callback;
+        LORVAVEX.PROCNASA.BackgroundTask.CLS_BackgroundCallBack callback2;
         public int SesionId { get; set; }
         string fechainicial;
         string fechafinal;
         string[] ListaValores;
         private int BookId = 0;
-        string[] stringSeparators = new string[] { "\r\n" };
+        string[] stringSeparators = new string[] { "\r\n", "\n" };
         string valores = "";
         int sum = 0;
         string[] _RFCs2;
@@ -76,109 +69,6 @@ namespace AuditaNETFenreVik.Forms
         private CTRL_LoadingSplash LoadingSplash;
         public string stringConexionSINF { get; set; }
 
-        internal DevExpress.XtraBars.Ribbon.RibbonPage RibbonPage1;
-        private DevExpress.XtraEditors.SplitContainerControl splitContainerControl1;
-        internal DevExpress.XtraGrid.GridControl ImportGrid2Control1;
-        internal DevExpress.XtraGrid.Views.Grid.GridView ImportGrid1View;
-        internal DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit AgrupacionRepositoryItemLookUpEdit;
-        internal DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit IsCancelledRepositoryItemCheckEdit;
-        internal DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit RepositoryItemMemoEdit1;
-        internal DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit IsValidRepositoryItemCheckEdit;
-        internal DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit PolizaGeneradaRepositoryItemCheckEdit;
-        internal DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit RPTRepositoryItemLookUpEdit;
-        private DevExpress.XtraBars.Ribbon.RibbonPage OpcionesribbonPage;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup VisoresribbonPageGroup;
-        private DevExpress.XtraBars.BarButtonItem SeleccionarSINFbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem VerXMLbarButtonItem;
-        private DevExpress.Utils.ImageCollection Largeimage;
-        private DevExpress.XtraBars.BarButtonItem VerPrintFormatBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem DownloadXMLbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem AgrupacionBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem CambiarañoBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem CancelarbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ShowCancelledbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ShowInfobarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ExpandbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ColapsebarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem FilterbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem SearchbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ExportExcelbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem PrintPreviewbarButtonItem;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup DownloadsribbonPageGroup;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ToolsribbonPageGroup;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup OptionsribbonPageGroup;
-        private DevExpress.XtraEditors.LabelControl OrigenlabelControl;
-        private DevExpress.XtraBars.BarButtonItem DownLoadPDFbarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ExportarEspiritbarButtonItem;
-        internal DevExpress.XtraEditors.SimpleButton SearchSimpleButton;
-        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
-        private DevExpress.XtraBars.BarButtonItem TrabajadoresEspiritbarButtonItem;
-        private DevExpress.XtraSplashScreen.SplashScreenManager splashScreenManager1;
-        private DevExpress.XtraBars.BarButtonItem ValidarVsSATBarButtonItem;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ValidacionesRibbonPageGroup;
-        private DevExpress.XtraBars.BarButtonItem DesmarcarPolizaBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem VerGruposBarButtonItem;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup GruposRibbonPageGroup;
-        private DevExpress.XtraBars.BarButtonItem CrearGrupoBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem ReportesBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem SelectSINFBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem VerACBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem DescargarACBarButtonItem;
-        private DevExpress.XtraBars.BarButtonItem VerPDFBarButtonItem;
-        internal DevExpress.XtraEditors.LabelControl LabelControl2;
-        internal DevExpress.XtraEditors.LabelControl LabelControl1;
-        private DevExpress.XtraEditors.DateEdit AnioSpinEdit;
-        private DevExpress.XtraEditors.DateEdit MonthComboBoxEdit;
-        private DevExpress.XtraEditors.PanelControl panelControl1;
-        private System.Windows.Forms.TextBox textBoxListaEFC;
-        private DevExpress.XtraEditors.SimpleButton btnLimpiar;
-        private DevExpress.XtraEditors.LabelControl labelControl3;
-        internal DevExpress.XtraEditors.LabelControl labelControl4;
-        private System.Windows.Forms.CheckBox UsarRangoFechascheckBox;
-        private DevExpress.XtraEditors.ComboBoxEdit BusquedaPorcomboBoxEdit;
-        private DevExpress.XtraBars.BarButtonItem BuscarbarButtonItem;
-        private DevExpress.Utils.Behaviors.BehaviorManager behaviorManager1;
-        private DevExpress.XtraGrid.Columns.GridColumn IDgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn ORIGENgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn SERIEgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn FOLIOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn FECHAPAGOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn FECHAEMISIONgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn FECHATIMBRADOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn RFCEMISORgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn RFCRECEPTORgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn DESCUENTOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn TOTALgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn AGRUPACIONIDgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn TIPOCOMPROBANTEgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn RAZONSOCIALEMISORgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn RAZONSOCIALRECEPTORgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn UUIDgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn MONTOPAGOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn SUBTOTALgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn IVAgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn MONEDAgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn CANCELADOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn INFORMACIONgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn ISVALIDgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn VERSIONgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn FORMADEPAGOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn METODODEPAGOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn ANIOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn CANCELADOCONTABILIZADOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn CLAVENOMINAgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn IDPDFgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn MESgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn PERIODICIDADPAGOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn POLIZAGENERADAgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn TIPONOMINAgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn ACUSECANCELADOgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn ISHPORCENTAJEgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn ISHIMPORTEgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn FECHAGENERACIONPOLIZAgridColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn TIPOCAMBIOgridColumn;
-
-        private System.ComponentModel.IContainer components = null;
 
         public xANC110612()
         {
@@ -238,7 +128,7 @@ namespace AuditaNETFenreVik.Forms
                     AgrupacionesList = new List<CLS_AgrupacionesInfo>();
 
                 #region Carga de configuración SAT dependiendo si tiene activado el Add-On Facturak
-                List<string> Satelites = CLS_AppExtAssemblyBookConfig.GetInstalledAssemblies(NASA.EVRERA.GLOBAL.CONFIG);
+                List<string> Satelites = CLS_AppExtAssemblyBookConfig.GetInstalledAssemblies(LORVAVEX.PROCNASA.GLOBAL.CONFIG);
                 //busca el paquete que contiene los datos de SAT.
                 foreach (string sat in Satelites)
                 {
@@ -269,7 +159,7 @@ namespace AuditaNETFenreVik.Forms
 
                 // AuditaNET reads its configuration from its own business layer and entity type,
                 // not from the Guardata one used above.
-                NASA.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info conf = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL().GetGeneralConfigInfo();
+                LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info conf = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL().GetGeneralConfigInfo();
 
                 CurrentSettings = new xANC110012.GeneralSettings()
                 {
@@ -283,13 +173,13 @@ namespace AuditaNETFenreVik.Forms
                     ShowTaxes = conf.MostrarImpuestos,
                     ShowTaxesDetail = conf.MostrarImpuestosDet,
                     ShowTaxesSum = conf.MostrarImpuestosSum,
-                    FieldsMaestra = new NASA.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_gMaestraSATFieldNames(),
-                    GruposBAL = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GruposComprobantesSAT_BAL(),
-                    GruposNombresBAL = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GruposNombresSAT_BAL(),
-                    m_gMaestraBAL = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_gMaestraSAT_BAL(),
-                    AgrupacionesBAL = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_AgrupacionesSAT_BAL(),
-                    ComprobanteBAL = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_gComproanteSAT_BAL(),
-                    ReciboBAL = new NASA.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_ReciboSAT_BAL(),
+                    FieldsMaestra = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_gMaestraSATFieldNames(),
+                    GruposBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GruposComprobantesSAT_BAL(),
+                    GruposNombresBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GruposNombresSAT_BAL(),
+                    m_gMaestraBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_gMaestraSAT_BAL(),
+                    AgrupacionesBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_AgrupacionesSAT_BAL(),
+                    ComprobanteBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_gComproanteSAT_BAL(),
+                    ReciboBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_ReciboSAT_BAL(),
                     TipoMigracion = conf.TipoMigracion
                 };
                 BookId = 99;//Id del aboock en base de datos.
@@ -496,7 +386,7 @@ namespace AuditaNETFenreVik.Forms
         /// receipt type. An entry already flagged as converted is returned untouched. Origen must
         /// not be null, because it is trimmed before comparing.
         /// </summary>
-        private double ToCurrency(double _value, NASA.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo _gInfo)
+        private double ToCurrency(double _value, LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects.CLS_gMaestraInfo _gInfo)
         {
             if (_gInfo.SeConvirtioMXN)
                 return _value;

@@ -1,22 +1,21 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using NASA.MINETRA.Connectivity;
-using NASA.EVRERA.BackgroundTask;
-using NASA.EVRERA.Controls;
+using LORVAVEX.PROCNASA.BackgroundTask;
+using LORVAVEX.PROCNASA.Controls;
 using System;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using NASA.MINETRA.WinForms.Common.Classes;
+using LORVAVEX.MINETRA.WinForms.Common.Classes;
 using SpreadsheetGear;
 using SpreadsheetGear.Data;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace AuditaNET.Forms.FenreVik
 {
-    public class xANC720010 : NASA.MINETRA.WinForms.eBookGeneralRibbonForm
+    public class xANC720010 : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
     {
         DataSet dsExcel { get; set; }
         private CLS_BackgroundCallBack CallBack;
@@ -106,10 +105,12 @@ namespace AuditaNET.Forms.FenreVik
                 {
                     bEnableEvents = false;
                     string FilePath = CLS_FileAccess.PerformOpenFileDialog("Cargar archivos", "Archivo Excel (*.xls,*.xlsx)|*.xls;*.xlsx", ".xlsx");
-                    // If the dialog is cancelled the gate stays closed, because no background step
-                    // is started that would reopen it.
+                    // If the dialog is cancelled no background step is started that would reopen
+                    // the gate, so it is reopened here.
                     if (!string.IsNullOrWhiteSpace(FilePath))
                         CallBack.RunMethod(new System.Threading.Thread(() => LoadExcel(FilePath)));
+                    else
+                        bEnableEvents = true;
                 }
             }
             catch (Exception ex)
