@@ -22,6 +22,7 @@ static class Program
     static int Main(string[] args)
     {
         Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(Environment.GetEnvironmentVariable("AUDITANET_CULTURE") ?? "es-MX");
         string conexion = Environment.GetEnvironmentVariable("AUDITANET_CONNECTION") ?? "Server=localhost;Port=3307;Database=auditanet;User ID=root;Password=;AllowUserVariables=true;SslMode=None;Allow Zero Datetime=true;Convert Zero Datetime=true";
         GLOBAL.CONFIG = new CLS_Config99 { SystemConnectionString = conexion, DbSystem = new MySqlConnector.MySqlConnectionStringBuilder(conexion).Database };
         GLOBAL.gUsuario = new CLS_UsuarioInfo { Iniciales = Environment.GetEnvironmentVariable("AUDITANET_USER") ?? "ADM" };
