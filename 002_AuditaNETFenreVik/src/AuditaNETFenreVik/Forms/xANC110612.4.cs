@@ -2,7 +2,6 @@ namespace AuditaNETFenreVik.Forms
 {
     #region Using Directives
 
-    using LORVAVEX.MINETRA.Core;
     using LORVAVEX.MINETRA.WinForms;
     using LORVAVEX.MINETRA.WinForms.Common;
     using DevExpress.XtraEditors;
@@ -12,7 +11,6 @@ namespace AuditaNETFenreVik.Forms
     using AuditaNETFenreVik.Forms.Clasificaciones;
     using System;
     using System.Windows.Forms;
-    using LORVAVEX.MINETRA.CoreFoundation.eBook;
     using System.Collections.Generic;
     using System.Data;
     using DevExpress.XtraSplashScreen;
