@@ -50,6 +50,32 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
         public string GetAcuseCancelado(int id) =>
             Db.Str(Db.Scalar(ConnectionString, $"SELECT AcuseCancelado FROM `{Table(MaestraTable)}` WHERE ID = @id", "@id", id));
 
+        /// <summary>The stored voucher with this ID (null when absent); XML and AcuseCancelado stay null, so Save keeps them.</summary>
+        public CLS_gMaestraInfo GetEntityObject(int id)
+        {
+            DataTable t = Db.Query(ConnectionString, $"SELECT * FROM `{Table(MaestraTable)}` WHERE ID = @id", "@id", id);
+            if (t.Rows.Count == 0) return null;
+            DataRow r = t.Rows[0];
+            string S(string c) => r[c] as string;
+            double D(string c) => r[c] == DBNull.Value ? 0 : Convert.ToDouble(r[c]);
+            DateTime F(string c) => r[c] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r[c]);
+            return new CLS_gMaestraInfo
+            {
+                ID = id, Origen = S("Origen"), Serie = S("Serie"), Folio = S("Folio"), FechaFacturacion = F("FechaFacturacion"),
+                FechaGeneracionPoliza = F("FechaGeneracionPoliza"), FechaTimbrado = F("FechaTimbrado"), FechaPago = F("FechaPago"),
+                RFCEmisor = S("RFCEmisor"), RazonSocialEmisor = S("RazonSocialEmisor"), RFCReceptor = S("RFCReceptor"),
+                RazonSocialReceptor = S("RazonSocialReceptor"), uuid = S("UUID"), MontoPago = D("MontoPago"), Descuento = D("Descuento"),
+                Total = D("Total"), Subtotal = D("Subtotal"), Iva = D("Iva"), Moneda = S("Moneda"), TipoDeCambio = D("TipoCambio"),
+                VersionCFDI = S("Version"), FormaDePago = S("FormaDePago"), MetodoDePago = S("MetodoDePago"), AgrupacionId = Db.Int(r["AgrupacionId"]),
+                TipoComprobante = S("TipoComprobante"), Cancelado = Db.Bool(r["Cancelado"]), Informacion = S("Informacion"), IsValid = Db.Bool(r["IsValid"]),
+                Año = Db.Int(r["Anio"]), Mes = Db.Int(r["Mes"]), CanceladoContabilizado = Db.Bool(r["CanceladoContabilizado"]), ClaveNomina = S("ClaveNomina"),
+                IdPDF = Db.Int(r["IdPDF"]), PeriodicidadPago = S("PeriodicidadPago"), PolizaGenerada = Db.Bool(r["PolizaGenerada"]),
+                TipoNomina = S("TipoNomina"), ISHPorcentaje = D("ISHPorcentaje"), ISHImporte = D("ISHImporte"), Observaciones1 = S("Observaciones1"),
+                Observaciones2 = S("Observaciones2"), Observaciones3 = S("Observaciones3"), Observaciones4 = S("Observaciones4"),
+                Observaciones5 = S("Observaciones5"), FechaCambioEstatus = F("FechaCambioEstatus")
+            };
+        }
+
         /// <summary>
         /// File name (without extension) for an exported voucher. <paramref name="format"/> holds {Field} or
         /// {Field:format} tokens naming columns of the voucher table (case-insensitive, e.g.

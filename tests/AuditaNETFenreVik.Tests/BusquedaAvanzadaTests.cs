@@ -193,6 +193,11 @@ namespace AuditaNETFenreVik.Tests
                 Assert.Contains(U1, text);
                 Assert.Contains("ABCDEFGH", text);
                 Host.Until(() => Convert.ToInt64(Host.Scalar("SELECT COUNT(*) FROM eBookQRCode")) == 0, "borrar los QR");
+
+                Host.Scalar("DELETE FROM gMaestra WHERE UUID = @p0", U2);
+                b.Select(U2);
+                b.Click("VerPrintFormatBarButtonItem");
+                Assert.Equal(" No se puede visualizar 1 archivo.", Host.Answer());
             }
         }
 
@@ -419,7 +424,7 @@ namespace AuditaNETFenreVik.Tests
 
                 Host.Do(() => Host.Field<CheckBox>(b.Screen, "UsarRangoFechascheckBox").Checked = false);
                 Assert.Equal("Se encontraron 2 comprobantes de 1", b.Search("AAA010101AAA"));
-                Assert.Equal("Se encontraron 1 comprobantes de 1", b.Search("ZZZ010101ZZZ"));
+                Assert.Equal("Se encontraron 0 comprobantes de 1", b.Search("ZZZ010101ZZZ"));
                 Assert.Equal("No se encontro el RFC", b.Rows.Rows[0]["RAZONSOCIALEMISOR"]);
 
                 Host.Do(() => Host.Field<ComboBoxEdit>(b.Screen, "BusquedaPorcomboBoxEdit").Text = "Por Rango de fechas");

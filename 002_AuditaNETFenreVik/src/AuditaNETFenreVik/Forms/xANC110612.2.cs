@@ -224,9 +224,9 @@ namespace AuditaNETFenreVik.Forms
             }
             catch (Exception err)
             {
-                // MessageBox.Show takes the text first and the caption second, so the method name
-                // shows as the body and the error message as the title.
-                System.Windows.Forms.MessageBox.Show("RestoreDevexpressLayout", err.Message);
+                // MessageBox.Show takes the text first and the caption second: the error message
+                // is the body and the method name the title.
+                System.Windows.Forms.MessageBox.Show(err.Message, "RestoreDevexpressLayout");
             }
         }
 

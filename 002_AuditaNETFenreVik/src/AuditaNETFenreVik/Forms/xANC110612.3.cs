@@ -343,8 +343,10 @@ namespace AuditaNETFenreVik.Forms
                         // decided by m_IsCancelledVisible when the results come back.
                         Boolean IsCancelledVisible = true;
                         List<CLS_AgrupacionesInfo> AgrupacionesList_ = AgrupacionesList;
+                        int ChkRangoFecha_ = UsarRangoFechascheckBox.Checked ? 1 : 0;
+                        string BusquedaPor_ = BusquedaPorcomboBoxEdit.Text.ToUpper();
                         this.SetProgramMessage("Cargando comprobantes...");
-                        callback2.RunMethod(new System.Threading.Thread(new System.Threading.ThreadStart(delegate() { SearchDateRange2(origenes, AgrupacionesList_ ,OrigenesConsultados_, CurrentSettings_, fechainicial, fechafinal, CurrentSatellite_, IsCancelledVisible); })));
+                        callback2.RunMethod(new System.Threading.Thread(new System.Threading.ThreadStart(delegate() { SearchDateRange2(origenes, AgrupacionesList_ ,OrigenesConsultados_, CurrentSettings_, fechainicial, fechafinal, CurrentSatellite_, IsCancelledVisible, ChkRangoFecha_, BusquedaPor_); })));
                     }
 
                 }
@@ -382,7 +384,7 @@ namespace AuditaNETFenreVik.Forms
         /// </summary>
         private void SearchDateRange2(string origenes, List<CLS_AgrupacionesInfo> AgrupacionesList, List<OrigenStruct> OrigenesConsultados,
             AuditaNETFenreVik.Forms.xANC110012.GeneralSettings CurrentSettings, string fechainicial, string fechafinal, AuditaNETFenreVik.Forms.xANC110012.SatelliteType CurrentSatellite,
-            Boolean IsCancelledVisible)
+            Boolean IsCancelledVisible, int ChkRangoFecha, string BusquedaPor)
         {
             try
             {
@@ -468,10 +470,10 @@ namespace AuditaNETFenreVik.Forms
                             hashTableSubTotale.Add("@FINI", fechainicial);
                             hashTableSubTotale.Add("@FFINAL", fechafinal);
                             hashTableSubTotale.Add("@Origen", origen.Replace("'", string.Empty));
-                            // The checkbox and combo values are read from the worker thread while
-                            // the UI is waiting on the splash.
-                            hashTableSubTotale.Add("@ChkRangoFecha", UsarRangoFechascheckBox.Checked ? 1 : 0);
-                            hashTableSubTotale.Add("@BusquedaPor", BusquedaPorcomboBoxEdit.Text.ToUpper());
+                            // The checkbox and combo values were read on the UI thread before the
+                            // worker started.
+                            hashTableSubTotale.Add("@ChkRangoFecha", ChkRangoFecha);
+                            hashTableSubTotale.Add("@BusquedaPor", BusquedaPor);
                             hashTableSubTotale.Add("@USR", LORVAVEX.PROCNASA.GLOBAL.gUsuario.Iniciales);
                             hashTableSubTotale.Add("@CampoFecha", strFiltroTimbrado);
                             // Before the procedure is called, the report definition is looked up
@@ -678,9 +680,10 @@ namespace AuditaNETFenreVik.Forms
                                         ds.Rows[cont]["UUID"] = item;
                                         ds.Rows[cont]["RAZONSOCIALEMISOR"] = "No se encontro el RFC";
                                         ds.Rows[cont]["RAZONSOCIALRECEPTOR"] = "No se encontro el RFC";
-                                        // RFC placeholders are not added to NumeroRFCDifer, so in
-                                        // this mode they are included in the found count.
                                         cont++;
+                                        // RFC placeholders are counted too, so the final message
+                                        // leaves them out of the found count.
+                                        NumeroRFCDifer++;
                                     }
                                 }
                                 break;
@@ -722,7 +725,7 @@ namespace AuditaNETFenreVik.Forms
                             this.SetProgramMessage(String.Empty);
                             this.LoadingSplash.Hide();
                             // The message runs in finally, so it appears even after an error. It
-                            // reports rows shown minus UUID placeholders, against the number of
+                            // reports rows shown minus UUID or RFC placeholders, against the number of
                             // values entered. For example, 5 UUIDs with 2 not found gives 3 of 5.
                             MessageBox.Show(String.Format("Se encontraron {0} comprobantes de {1}", CantidadComprobante-NumeroRFCDifer, ListaValores.Count()), "Información", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }

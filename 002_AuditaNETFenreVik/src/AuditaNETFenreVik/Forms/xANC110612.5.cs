@@ -122,10 +122,10 @@ namespace AuditaNETFenreVik.Forms
 							if (gMaestraInfo.ID == 0)
 								continue;
 							// The stored comprobante supplies the SelloCFD, which the QR code
-							// needs. A receipt with no SelloCFD is counted in filesnotfound and is
-							// not printed.
+							// needs. A receipt with no stored comprobante or no SelloCFD is counted
+							// in filesnotfound and is not printed.
 							gComprobanteInfo = this.CurrentSettings.ComprobanteBAL.GetEntityObject(gMaestraInfo.ID);
-							if (!string.IsNullOrEmpty(gComprobanteInfo.SelloCFD))
+							if (gComprobanteInfo != null && !string.IsNullOrEmpty(gComprobanteInfo.SelloCFD))
 							{
 								// textoID collects the printable IDs as one comma-separated list,
 								// for example IDs 12, 15 and 40 give "12,15,40". The list is
@@ -140,7 +140,7 @@ namespace AuditaNETFenreVik.Forms
 								if (gComprobanteInfo != null) 
 									qrcode.BuildAndInsertQRCode(BookId,gMaestraInfo.ID, gMaestraInfo.Total, gMaestraInfo.TipoDeCambio, gMaestraInfo.VersionCFDI, gComprobanteInfo.SelloCFD, gMaestraInfo.RFCEmisor, gMaestraInfo.RFCReceptor, gMaestraInfo.uuid, 2);
 							}
-							else if (String.IsNullOrEmpty(gComprobanteInfo.SelloCFD))
+							else if (gComprobanteInfo == null || String.IsNullOrEmpty(gComprobanteInfo.SelloCFD))
 							{
 								filesnotfound++;
 							}
@@ -198,9 +198,10 @@ namespace AuditaNETFenreVik.Forms
 					if(TempGridCheckMarkSelection.SelectedCount != 1)
 						throw new Exception("Solamente se puede seleccionar un comprobante");
 
-					// The cast gives null when the selected row is not a CLS_gMaestraInfo. That
-					// case is reported as "El comprobante no existe".
-					CLS_gMaestraInfo gMaestraInfo = TempGridCheckMarkSelection.GetSelectedRow(0) as CLS_gMaestraInfo;
+					// The selected row is a DataRowView, so the stored voucher is read back by its
+					// ID. A placeholder row, or a voucher no longer stored, gives null, reported as
+					// "El comprobante no existe".
+					CLS_gMaestraInfo gMaestraInfo = this.CurrentSettings.m_gMaestraBAL.GetEntityObject(GetSelectedMaestraInfo(0).ID);
 
 					if(gMaestraInfo == null)
 						throw new Exception("El comprobante no existe");
@@ -222,11 +223,13 @@ namespace AuditaNETFenreVik.Forms
 						CLS_FileAccess.WriteFile(locaFile, FileAttachInfo.FileData);
 						System.Diagnostics.Process process = new System.Diagnostics.Process();
 						process.StartInfo.FileName = locaFile;
-						process.Start();
+						bool started = process.Start();
 						// Process.Start hands the file to the program associated with its type.
-						// WaitForExit then blocks this form until that viewer process ends.
+						// WaitForExit then blocks this form until that viewer process ends; a viewer
+						// that was already running starts no process, so there is none to wait for.
 						System.Threading.Thread.Sleep(3000);
-						process.WaitForExit();
+						if (started)
+							process.WaitForExit();
 						System.Threading.Thread.Sleep(3000);
 						// The delete is best effort. If the viewer still holds the file, the error
 						// is ignored and the file stays in Temp.
@@ -306,6 +309,7 @@ namespace AuditaNETFenreVik.Forms
 						// empty, and the empty-folder check below then skips the export.
 						objFolderDlg.ShowDialog();
 						carpeta = objFolderDlg.SelectedPath;
+						objFolderDlg.Dispose();
 						string númerodeseries = (BusquedaPorcomboBoxEdit).Text;
 						int issuesNotFoundQR=0;
 						int issuesNoExportXML = 0;
@@ -399,11 +403,11 @@ namespace AuditaNETFenreVik.Forms
 									}
 									catch (Exception ee)
 									{
-										// An exception does not stop the loop. Only the message
-										// from the last failing receipt is kept, and it is thrown
+										// An exception does not stop the loop. The message of each
+										// failing receipt is added to the list, which is thrown
 										// after the loop, so the summary message is not shown in
 										// that case.
-										mensaje = string.Format("La factura con UUID [{0}] no contiene XML. Algunas veces el SAT no devuelve el XML de las facturas. Favor de revisar en el portal de contribuyente del SAT. {1} {2}", gMaestraInfo.uuid, ee.Message, ee.StackTrace);
+										mensaje += string.Format("La factura con UUID [{0}] no contiene XML. Algunas veces el SAT no devuelve el XML de las facturas. Favor de revisar en el portal de contribuyente del SAT. {1} {2}{3}", gMaestraInfo.uuid, ee.Message, ee.StackTrace, Environment.NewLine);
 									}
 								}
 							}
@@ -443,6 +447,7 @@ namespace AuditaNETFenreVik.Forms
 			{
 				bEnableEvents = false;
 				Cursor.Current = Cursors.WaitCursor;
+				ReportDocument cr = null, cr2 = null;
 				try
 				{
 					string mensaje = "";
@@ -454,6 +459,7 @@ namespace AuditaNETFenreVik.Forms
 						FolderBrowserDialog objFolderDlg = new FolderBrowserDialog();
 						objFolderDlg.ShowDialog();
 						carpeta = objFolderDlg.SelectedPath;
+						objFolderDlg.Dispose();
 						if (!string.IsNullOrEmpty(carpeta))
 						{
 							if (!splashScreenManager1.IsSplashFormVisible)
@@ -466,11 +472,12 @@ namespace AuditaNETFenreVik.Forms
 							CLS_ReportInfo reportInfoFac = reportBAL.GetReport(CurrentSettings.ReportNamegComprobante);
 							CLS_ReportInfo reportInfoPagos = reportBAL.GetReport(CurrentSettings.ReportNamegRecibos);
 							// Both report files are loaded once, before the loop, and reused for
-							// every receipt. They are closed and disposed after the loop.
+							// every receipt. They are closed and disposed after the loop, or in
+							// finally when the export fails.
 							string rptFilePath = reportBAL.GetRPTFilePath(Path.Combine(Application.StartupPath, "RPT"), reportInfoPagos.Id);
 							string rptFilePath2= reportBAL.GetRPTFilePath(Path.Combine(Application.StartupPath, "RPT"), reportInfoFac.Id);
-							ReportDocument cr = CLS_Report.LoadRPT(rptFilePath, null);
-							ReportDocument cr2 = CLS_Report.LoadRPT(rptFilePath2, null);
+							cr = CLS_Report.LoadRPT(rptFilePath, null);
+							cr2 = CLS_Report.LoadRPT(rptFilePath2, null);
 							int ID = 0;
 							double tipocambio = 0;
 							int idpdf = 0;
@@ -597,7 +604,7 @@ namespace AuditaNETFenreVik.Forms
 											{
 												CLS_FileAccess.WriteFile(filePath, FileAttachInfo.FileData);
 												// 2022-07-18 Agregar a la bitacora
-												CLS_BitacoraBAL.PushBitacora("Descargas de PDF", string.Format("{0}{1}.xml", gMaestraInfo.Serie, gMaestraInfo.Folio), "", 0, "Descarga OK", gMaestraInfo.TipoComprobante, "");
+												CLS_BitacoraBAL.PushBitacora("Descargas de PDF", fileName, "", 0, "Descarga OK", gMaestraInfo.TipoComprobante, "");
 											}
 										}
 										else
@@ -670,6 +677,8 @@ namespace AuditaNETFenreVik.Forms
 					{
 						splashScreenManager1.CloseWaitForm();
 					}
+					if (cr != null) { cr.Close(); cr.Dispose(); }
+					if (cr2 != null) { cr2.Close(); cr2.Dispose(); }
 				}
 			}
 		}

@@ -51,6 +51,7 @@ namespace AuditaNETFenreVik.Forms
                         // the check below skips the download.
                         dlg.ShowDialog();
                         sDestFolder = dlg.SelectedPath;
+                        dlg.Dispose();
                         string sErrorMessage = "";
                         if (!string.IsNullOrEmpty(sDestFolder))
                         {
@@ -111,7 +112,8 @@ namespace AuditaNETFenreVik.Forms
                 {
                     // The checked rows are cleared after every attempt, including a failed or
                     // cancelled one.
-                    TempGridCheckMarkSelection.ClearSelection();
+                    if (TempGridCheckMarkSelection != null)
+                        TempGridCheckMarkSelection.ClearSelection();
                     base.bEnableEvents = true;
                     this.Cursor = Cursors.Default;
                 }

@@ -347,10 +347,10 @@ namespace AuditaNET.Forms.FenreVik
                             dt.Columns.Add($"Column_{c}");
                         #endregion
 
-                        foreach (IXLRow dr in worksheet.Rows())
+                        foreach (IXLRow dr in worksheet.RowsUsed().Skip(1))
                         {
-                            // A DataRow is added for every row that Rows() returns, so the table
-                            // can include rows with no values.
+                            // As with SpreadsheetGear, the first row is the header and rows with no
+                            // values are left out; a DataRow is added for every other row.
                             dt.Rows.Add();
                             int xj = 0;
                             foreach (IXLCell c in dr.Cells(intFirstColumn, intLastColumn))
