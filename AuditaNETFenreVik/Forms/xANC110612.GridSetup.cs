@@ -318,7 +318,7 @@ namespace AuditaNETFenreVik.Forms
         /// activations do nothing. bEnableEvents is set back to true in finally even if the body
         /// throws.
         /// </summary>
-        private void xANC110010_Activated(object sender, EventArgs e)
+        private void xANC110612_Activated(object sender, EventArgs e)
         {
             if (bStart)
             {

@@ -35,7 +35,7 @@ namespace AuditaNETFenreVik.Forms
         /// Load handler. bEnableEvents is the form's re-entrancy guard: handlers run only while it
         /// is true, set it false while working, and the finally block always restores it.
         /// </summary>
-        private void xANC110312_Load(object sender, EventArgs e)
+        private void xANC110612_Load(object sender, EventArgs e)
         {
             if (bEnableEvents)
             {
@@ -124,7 +124,7 @@ namespace AuditaNETFenreVik.Forms
         /// Saves the Clientes layout on close, tagged with a satellite code: "0" for GUARDATA and
         /// "1" for AUDITANET. Any other satellite name leaves the code empty.
         /// </summary>
-        private void xANC110312_FormClosing(object sender, FormClosingEventArgs e)
+        private void xANC110612_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (bEnableEvents)
             {
@@ -180,14 +180,14 @@ namespace AuditaNETFenreVik.Forms
                         this.Cursor = Cursors.WaitCursor;
                         Application.DoEvents();
 
-                        // The start date is parsed from AnioSpinEdit's text and the end date from
-                        // MonthComboBoxEdit's text. These values are used whatever the search mode
+                        // The start date is parsed from FechaInicialDateEdit's text and the end date from
+                        // FechaFinalDateEdit's text. These values are used whatever the search mode
                         // is.
-                        if (!DateTime.TryParse(AnioSpinEdit.Text, out LastDateInit))
+                        if (!DateTime.TryParse(FechaInicialDateEdit.Text, out LastDateInit))
                         {
                             throw new System.Exception("La fecha inicial no tien un formato valido");
                         }
-                        if (!DateTime.TryParse(MonthComboBoxEdit.Text, out LastDateEnd))
+                        if (!DateTime.TryParse(FechaFinalDateEdit.Text, out LastDateEnd))
                         {
                             throw new System.Exception("La fecha final no tien un formato valido");
                         }
@@ -283,12 +283,12 @@ namespace AuditaNETFenreVik.Forms
                                 break;
                             case "POR RANGO DE FECHAS":
                                 // Validar fechas
-                                if (AnioSpinEdit.EditValue == null || MonthComboBoxEdit.EditValue == null)
+                                if (FechaInicialDateEdit.EditValue == null || FechaFinalDateEdit.EditValue == null)
                                     throw new Exception("Debe establecer un rango de fecha");
 
                                 // These edits hold the range start and end. A start later than the
                                 // end is rejected before any query runs.
-                                if (AnioSpinEdit.DateTime > MonthComboBoxEdit.DateTime)
+                                if (FechaInicialDateEdit.DateTime > FechaFinalDateEdit.DateTime)
                                     throw new Exception("La fecha inicial no debe ser mayor que la fecha final.");
                                 break;
                             case "RFC":
@@ -301,10 +301,10 @@ namespace AuditaNETFenreVik.Forms
                                 // Validar fechas solo si el rango de fecha fue marcado
                                 if (UsarRangoFechascheckBox.Checked)
                                 {
-                                    if (AnioSpinEdit.EditValue == null || MonthComboBoxEdit.EditValue == null)
+                                    if (FechaInicialDateEdit.EditValue == null || FechaFinalDateEdit.EditValue == null)
                                         throw new Exception("Debe establecer un rango de fecha");
 
-                                    if (AnioSpinEdit.DateTime > MonthComboBoxEdit.DateTime)
+                                    if (FechaInicialDateEdit.DateTime > FechaFinalDateEdit.DateTime)
                                         throw new Exception("La fecha inicial no debe ser mayor que la fecha final.");
                                 }
                                 if (ListaValores.Length > RFCRepetidos.Count)

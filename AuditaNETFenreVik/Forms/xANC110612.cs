@@ -199,8 +199,8 @@ namespace AuditaNETFenreVik.Forms
             // The first date editor is set to the first day of the current month and the second to
             // today, so the default range covers the month so far. For example, on the 17th of a
             // month the range is the 1st to the 17th.
-            AnioSpinEdit.DateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
-            MonthComboBoxEdit.DateTime = DateTime.Now;
+            FechaInicialDateEdit.DateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            FechaFinalDateEdit.DateTime = DateTime.Now;
             bEnableEvents = true;
             bEnableEvents = false;
         }
@@ -212,7 +212,7 @@ namespace AuditaNETFenreVik.Forms
             // The load handler and the search click run while bEnableEvents is true, so their
             // event-driven code is active during the reload. The flag is reset afterwards.
             bEnableEvents = true;
-            xANC110312_Load(this, new EventArgs());
+            xANC110612_Load(this, new EventArgs());
             SearchSimpleButton.PerformClick();
             bEnableEvents = false;
         }
@@ -423,9 +423,9 @@ namespace AuditaNETFenreVik.Forms
             {
                 case "UUID":
                     UsarRangoFechascheckBox.Visible = false;
-                    AnioSpinEdit.Visible = false;
+                    FechaInicialDateEdit.Visible = false;
                     LabelControl1.Visible = false;
-                    MonthComboBoxEdit.Visible = false;
+                    FechaFinalDateEdit.Visible = false;
                     LabelControl2.Visible = false;
                     // Searching by UUID uses only the free-text list panel, so the date editors
                     // and the date-range checkbox are hidden.
@@ -438,9 +438,9 @@ namespace AuditaNETFenreVik.Forms
                     // split container collapsed, leaving only the date editors.
                     panelControl1.Enabled = false;
                     UsarRangoFechascheckBox.Visible = false;
-                    AnioSpinEdit.Visible = true;
+                    FechaInicialDateEdit.Visible = true;
                     LabelControl1.Visible = true;
-                    MonthComboBoxEdit.Visible = true;
+                    FechaFinalDateEdit.Visible = true;
                     LabelControl2.Visible = true;
                     labelControl3.Text = "Buscar: Fechas";
                     splitContainerControl1.Collapsed = true;
@@ -452,16 +452,16 @@ namespace AuditaNETFenreVik.Forms
                     // The checkbox itself is shown only in this mode.
                     if (UsarRangoFechascheckBox.Checked)
                     {
-                        AnioSpinEdit.Visible = true;
+                        FechaInicialDateEdit.Visible = true;
                         LabelControl1.Visible = true;
-                        MonthComboBoxEdit.Visible = true;
+                        FechaFinalDateEdit.Visible = true;
                         LabelControl2.Visible = true;
                     }
                     else
                     {
-                        AnioSpinEdit.Visible = false;
+                        FechaInicialDateEdit.Visible = false;
                         LabelControl1.Visible = false;
-                        MonthComboBoxEdit.Visible = false;
+                        FechaFinalDateEdit.Visible = false;
                         LabelControl2.Visible = false;
                     }
                     labelControl3.Text = "Buscar: RFC";

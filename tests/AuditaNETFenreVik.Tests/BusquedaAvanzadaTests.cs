@@ -416,8 +416,8 @@ namespace AuditaNETFenreVik.Tests
                 Host.Do(() =>
                 {
                     Host.Field<ComboBoxEdit>(b.Screen, "BusquedaPorcomboBoxEdit").Text = "RFC";
-                    Host.Field<DateEdit>(b.Screen, "AnioSpinEdit").DateTime = new DateTime(2024, 3, 1);
-                    Host.Field<DateEdit>(b.Screen, "MonthComboBoxEdit").DateTime = new DateTime(2024, 3, 31);
+                    Host.Field<DateEdit>(b.Screen, "FechaInicialDateEdit").DateTime = new DateTime(2024, 3, 1);
+                    Host.Field<DateEdit>(b.Screen, "FechaFinalDateEdit").DateTime = new DateTime(2024, 3, 31);
                 });
                 Assert.Equal("Se encontraron 1 comprobantes de 1", b.Search("AAA010101AAA"));
                 Assert.Equal(U1, b.Rows.Rows.Cast<DataRow>().Single()["UUID"]);
