@@ -57,16 +57,16 @@ namespace AuditaNETFenreVik.Forms
                         {
                             for (int i = 0; i < (TempGridCheckMarkSelection.SelectedCount); i++)
                             {
-                                CLS_gMaestraInfo Resource = GetSelectedMaestraInfo(i);
-                                if (Resource != null)
+                                CLS_gMaestraInfo gMaestraInfo = GetSelectedMaestraInfo(i);
+                                if (gMaestraInfo != null)
                                 {
                                     try
                                     {
                                         // The cancellation receipt is fetched again from the
                                         // database for each row instead of using the value loaded
                                         // in the grid.
-                                        Resource.AcuseCancelado = this.CurrentSettings.m_gMaestraBAL.GetAcuseCancelado(Resource.ID);
-                                        string sAcuse = Resource.AcuseCancelado.Trim();
+                                        gMaestraInfo.AcuseCancelado = this.CurrentSettings.m_gMaestraBAL.GetAcuseCancelado(gMaestraInfo.ID);
+                                        string sAcuse = gMaestraInfo.AcuseCancelado.Trim();
                                         if (!string.IsNullOrEmpty(sAcuse))
                                         {
                                             // identifico los cambio de tags
@@ -75,18 +75,18 @@ namespace AuditaNETFenreVik.Forms
                                             // format. An existing file with the same name is
                                             // overwritten, and two selected rows that map to the
                                             // same name keep only the last receipt.
-                                            StreamWriter XMLAcuse = new StreamWriter(Path.Combine(sDestFolder, string.Format("{0}.xml", this.CurrentSettings.m_gMaestraBAL.GetMaestraOutputFileName(Resource, this.CurrentSettings.OutputNameFormat))));
+                                            StreamWriter XMLAcuse = new StreamWriter(Path.Combine(sDestFolder, string.Format("{0}.xml", this.CurrentSettings.m_gMaestraBAL.GetMaestraOutputFileName(gMaestraInfo, this.CurrentSettings.OutputNameFormat))));
                                             XMLAcuse.Write(sAcuse);
                                             XMLAcuse.Close();
                                             // registro la bitacora de la descarga del o los comprobante cancelado.
-                                            CLS_Bitacora_BAL.pushBitacoraSAT("Descargas de XML", string.Format("{0}-{1}.xml", Resource.Serie, Resource.Folio), "", 0, "Descarga OK", Resource.Origen, "");
+                                            CLS_Bitacora_BAL.pushBitacoraSAT("Descargas de XML", string.Format("{0}-{1}.xml", gMaestraInfo.Serie, gMaestraInfo.Folio), "", 0, "Descarga OK", gMaestraInfo.Origen, "");
                                         }
                                         else
                                         {
                                             // A row without a receipt only shows a message and the
                                             // loop goes on. Because sErrorMessage stays non-empty,
                                             // the final success message is not shown.
-                                            sErrorMessage = string.Format("La factura con UUID [{0}] no contiene Acuse de Cancelación.{1}Verifique si el comprobante fue Importado de Facturak a Guardata", Resource.uuid, System.Environment.NewLine);
+                                            sErrorMessage = string.Format("La factura con UUID [{0}] no contiene Acuse de Cancelación.{1}Verifique si el comprobante fue Importado de Facturak a Guardata", gMaestraInfo.uuid, System.Environment.NewLine);
                                             System.Windows.Forms.MessageBox.Show(sErrorMessage);
                                         }
                                     }
@@ -211,10 +211,9 @@ namespace AuditaNETFenreVik.Forms
             // Negative handles are group or filter rows, which have no invoice data to read.
             if (e.RowHandle < 0)
                 return;
-            bool constrain = false;
-            constrain = Convert.ToBoolean(ImportGrid1View.GetRowCellValue(e.RowHandle, ImportGrid1View.Columns["CANCELADO"]));
+            bool cancelado = Convert.ToBoolean(ImportGrid1View.GetRowCellValue(e.RowHandle, ImportGrid1View.Columns["CANCELADO"]));
             string razonSocialEmisor = Convert.ToString(ImportGrid1View.GetRowCellValue(e.RowHandle, ImportGrid1View.Columns["RAZONSOCIALEMISOR"]));
-            if (constrain)
+            if (cancelado)
             {
                 e.Appearance.BackColor = Color.Salmon;
                 e.Appearance.BackColor2 = Color.SeaShell;
@@ -327,12 +326,12 @@ namespace AuditaNETFenreVik.Forms
         {
             // The search mode and the date range checkbox both decide which filter controls are
             // enabled.
-            habilitacontoles();
+            habilitaControles();
         }
 
         private void UsarRangoFechascheckBox_Click(object sender, EventArgs e)
         {
-            habilitacontoles();
+            habilitaControles();
         }
 
         private void btnLimpiar_Click(object sender, EventArgs e)

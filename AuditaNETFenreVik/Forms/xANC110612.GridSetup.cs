@@ -208,8 +208,7 @@ namespace AuditaNETFenreVik.Forms
             {
                 string path = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Temp");
                 string file = System.IO.Path.Combine(path, String.Format("v{0}.xml", LayoutName.ToLower()));
-                bool exists = System.IO.File.Exists(file);
-                if (exists)
+                if (System.IO.File.Exists(file))
                 {
 
                     gv.RestoreLayoutFromXml(file, DevExpress.Utils.OptionsLayoutBase.FullLayout);
@@ -235,10 +234,10 @@ namespace AuditaNETFenreVik.Forms
         /// the view are added hidden, and view columns whose field is not in the table are removed.
         /// The same view instance is returned.
         /// </summary>
-        private GridView addAndRemoveColumns(DataTable dtCopronabtesImportados, GridView GVComprobantesImportados)
+        private GridView addAndRemoveColumns(DataTable dtComprobantesImportados, GridView GVComprobantesImportados)
         {
             //Añadir las que no existan comienza
-            foreach (DataColumn column in dtCopronabtesImportados.Columns)
+            foreach (DataColumn column in dtComprobantesImportados.Columns)
             {
                 // Matches on FieldName, not on caption or column name, so a column restored from a
                 // layout with the same field name is kept with its settings.
@@ -260,8 +259,7 @@ namespace AuditaNETFenreVik.Forms
             // Columns while iterating it would break the enumeration.
             foreach (GridColumn col in GVComprobantesImportados.Columns)
             {
-                bool contains = dtCopronabtesImportados.Columns.Contains(col.FieldName);
-                if (contains == false)
+                if (!dtComprobantesImportados.Columns.Contains(col.FieldName))
                 {
                     removeCols.Add(col);
                 }

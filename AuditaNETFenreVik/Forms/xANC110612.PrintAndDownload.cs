@@ -208,9 +208,8 @@ namespace AuditaNETFenreVik.Forms
 
 					if (gMaestraInfo.IdPDF > 0)
 					{
-						CLS_FileAttachInfo FileAttachInfo = new CLS_FileAttachInfo();
 						CLS_FileAttach FileAttachBAL = new CLS_FileAttach();
-						FileAttachInfo = FileAttachBAL.GetFileAttach(gMaestraInfo.IdPDF, true);
+						CLS_FileAttachInfo FileAttachInfo = FileAttachBAL.GetFileAttach(gMaestraInfo.IdPDF, true);
 						if(FileAttachInfo == null)
 							throw new Exception("No se puede obtener el archivo adjunto");
 						
@@ -219,10 +218,10 @@ namespace AuditaNETFenreVik.Forms
 						string TempDir = Path.Combine(Application.StartupPath, "Temp");
 						if (!Directory.Exists(TempDir))
 							Directory.CreateDirectory(TempDir);
-						var locaFile = Path.Combine(TempDir, FileAttachInfo.FileName);
-						CLS_FileAccess.WriteFile(locaFile, FileAttachInfo.FileData);
+						var localFile = Path.Combine(TempDir, FileAttachInfo.FileName);
+						CLS_FileAccess.WriteFile(localFile, FileAttachInfo.FileData);
 						System.Diagnostics.Process process = new System.Diagnostics.Process();
-						process.StartInfo.FileName = locaFile;
+						process.StartInfo.FileName = localFile;
 						bool started = process.Start();
 						// Process.Start hands the file to the program associated with its type.
 						// WaitForExit then blocks this form until that viewer process ends; a viewer
@@ -235,7 +234,7 @@ namespace AuditaNETFenreVik.Forms
 						// is ignored and the file stays in Temp.
 						try
 						{
-							File.Delete(locaFile);
+							File.Delete(localFile);
 						}
 						catch
 						{
@@ -310,12 +309,10 @@ namespace AuditaNETFenreVik.Forms
 						objFolderDlg.ShowDialog();
 						carpeta = objFolderDlg.SelectedPath;
 						objFolderDlg.Dispose();
-						string númerodeseries = (BusquedaPorcomboBoxEdit).Text;
 						int issuesNotFoundQR=0;
 						int issuesNoExportXML = 0;
 						double tipocambio=0;
 						string version = "";
-						string formato = númerodeseries;
 						int ID = 0;
 						if (!String.IsNullOrEmpty(carpeta))
 						{
@@ -593,9 +590,8 @@ namespace AuditaNETFenreVik.Forms
 										if (gComprobanteInfo != null) qrcode.BuildAndInsertQRCode(BookId, gMaestraInfo.ID, gMaestraInfo.Total, gMaestraInfo.TipoDeCambio, gMaestraInfo.VersionCFDI, gComprobanteInfo.SelloCFD, gMaestraInfo.RFCEmisor, gMaestraInfo.RFCReceptor, gMaestraInfo.uuid, 2);
 										if (gMaestraInfo.IdPDF > 0)
 										{
-											CLS_FileAttachInfo FileAttachInfo = new CLS_FileAttachInfo();
 											CLS_FileAttach FileAttachBAL = new CLS_FileAttach();
-											FileAttachInfo = FileAttachBAL.GetFileAttach(gMaestraInfo.IdPDF, true);
+											CLS_FileAttachInfo FileAttachInfo = FileAttachBAL.GetFileAttach(gMaestraInfo.IdPDF, true);
 											// A PDF already attached to the receipt is preferred
 											// over rendering a new one. When GetFileAttach returns
 											// nothing or an Id of 0, no file is written and

@@ -57,7 +57,7 @@ namespace AuditaNETFenreVik.Forms
                     this.TempGridCheckMarkSelection = new GridCheckBoxRowSelector(this.ImportGrid1View);
                     this.FormNameBarStaticItem.Caption = this.Name;
                     loadActualDate();
-                    habilitacontoles();
+                    habilitaControles();
                     LoadUserPermissions();
 
 
@@ -199,15 +199,13 @@ namespace AuditaNETFenreVik.Forms
                         // input of only separators gives an empty list, and valores then keeps its
                         // previous value.
                         ListaValores = textBoxListaEFC.Text.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
-                        int contador = ListaValores.Length;
-                        string[] _RFCs = new string[contador];
+                        string[] _RFCs = new string[ListaValores.Length];
 
-                        var distintos = ListaValores.Distinct();
-                        List<string> RFCRepetidos = new List<string>();
+                        List<string> ValoresDistintos = new List<string>();
 
                         int cont = 0;
-                        int contadorRFC = 0;
-                        int contadorUUID = 0;
+                        int contadorUUIDCortos = 0;
+                        int contadorUUIDLargos = 0;
                         if (ListaValores.Length != 0)
                         {
                             foreach (string listaString in ListaValores)
@@ -224,12 +222,12 @@ namespace AuditaNETFenreVik.Forms
                                 {
                                     valores = valores + " ,('" + listaString.Trim().Replace("'", "''") + "')";
                                 }
-                                // RFCRepetidos collects the distinct trimmed values. If the raw
+                                // ValoresDistintos collects the distinct trimmed values. If the raw
                                 // list is longer than this, the input had duplicates. For example,
                                 // A, B, A gives 3 values against 2 distinct ones.
-                                if (RFCRepetidos.Contains(listaString.Trim()) == false)
+                                if (ValoresDistintos.Contains(listaString.Trim()) == false)
                                 {
-                                    RFCRepetidos.Add(listaString.Trim());
+                                    ValoresDistintos.Add(listaString.Trim());
                                 }
                             }
 
@@ -251,25 +249,25 @@ namespace AuditaNETFenreVik.Forms
                                 {
                                     if (datos.Length > 36)
                                     {
-                                        contadorUUID++;
+                                        contadorUUIDLargos++;
                                     }
                                     if (datos.Length < 36)
                                     {
-                                        contadorRFC++;
+                                        contadorUUIDCortos++;
                                     }
                                 }
                                 // Each cancel path below resets the cursor and bEnableEvents by
                                 // hand, because this method's finally block does neither.
-                                if (contadorUUID > 0 || contadorRFC > 0)
+                                if (contadorUUIDLargos > 0 || contadorUUIDCortos > 0)
                                 {
-                                    if (MessageBox.Show($"Existen {contadorUUID + contadorRFC} UUID´s con una estructura incorrecta. ¿Desea continuar?", "Información", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) != DialogResult.Yes)
+                                    if (MessageBox.Show($"Existen {contadorUUIDLargos + contadorUUIDCortos} UUID´s con una estructura incorrecta. ¿Desea continuar?", "Información", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) != DialogResult.Yes)
                                     {
                                         this.Cursor = Cursors.Default;
                                         bEnableEvents = true;
                                         return;
                                     }
                                 }
-                                if (ListaValores.Length > RFCRepetidos.Count)
+                                if (ListaValores.Length > ValoresDistintos.Count)
                                 {
 
                                     if (MessageBox.Show("Existen UUID´s repetidos ¿Desea continuar?", "Información", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) != DialogResult.Yes)
@@ -307,7 +305,7 @@ namespace AuditaNETFenreVik.Forms
                                     if (FechaInicialDateEdit.DateTime > FechaFinalDateEdit.DateTime)
                                         throw new Exception("La fecha inicial no debe ser mayor que la fecha final.");
                                 }
-                                if (ListaValores.Length > RFCRepetidos.Count)
+                                if (ListaValores.Length > ValoresDistintos.Count)
                                 {
 
                                     if (MessageBox.Show("Existen RFC´s repetidos, ¿Desea continuar?", "Información", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) != DialogResult.Yes)
@@ -417,12 +415,11 @@ namespace AuditaNETFenreVik.Forms
                 DataTable dtCurrentSAT = new DataTable();
                 DataTable dtObtenerCancelados = new DataTable();
                 string strFiltroTimbrado = string.Empty;
-                string Satellite = CurrentSettings.SatelliteName.ToString();
+                string Satellite = CurrentSettings.SatelliteName;
                 if (Satellite == "AUDITANET")
                 {
                     LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL MyClsGeneralConfigBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_GeneralConfig_BAL();
-                    LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info GeneralConfigInfo = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info();
-                    GeneralConfigInfo = MyClsGeneralConfigBAL.GetGeneralConfigInfo();
+                    LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CLS_GeneralConfig_Info GeneralConfigInfo = MyClsGeneralConfigBAL.GetGeneralConfigInfo();
                     if (GeneralConfigInfo.TipoFecha == "Fecha de Facturación")
                     {
                         strFiltroTimbrado = CurrentSettings.FieldsMaestra.FechaFacturacion;
@@ -435,8 +432,7 @@ namespace AuditaNETFenreVik.Forms
                 if (Satellite == "GUARDATA")
                 {
                     CLS_GeneralConfigBAL MyClsGeneralConfigBAL = new CLS_GeneralConfigBAL();
-                    CLS_GeneralConfigInfo GeneralConfigInfo = new CLS_GeneralConfigInfo();
-                    GeneralConfigInfo = MyClsGeneralConfigBAL.GetGeneralConfig();
+                    CLS_GeneralConfigInfo GeneralConfigInfo = MyClsGeneralConfigBAL.GetGeneralConfig();
                     if (GeneralConfigInfo.TipoFecha == "Fecha de Facturación")
                     {
                         strFiltroTimbrado = CurrentSettings.FieldsMaestra.FechaFacturacion;
@@ -466,38 +462,38 @@ namespace AuditaNETFenreVik.Forms
                             UpdateOrigen(origen.Replace("'", string.Empty));                            
                             AuditaNETCoreFenreVik.BusinessLayer.CLS_Reports_BAL MyClsReports_BAL = new AuditaNETCoreFenreVik.BusinessLayer.CLS_Reports_BAL();                                                                                 
                             CLS_ReportBAL MyClsReportsBAL = new CLS_ReportBAL();
-                            Hashtable hashTableSubTotale = new Hashtable();
-                            hashTableSubTotale.Add("@FINI", fechainicial);
-                            hashTableSubTotale.Add("@FFINAL", fechafinal);
-                            hashTableSubTotale.Add("@Origen", origen.Replace("'", string.Empty));
+                            Hashtable hashTableParametros = new Hashtable();
+                            hashTableParametros.Add("@FINI", fechainicial);
+                            hashTableParametros.Add("@FFINAL", fechafinal);
+                            hashTableParametros.Add("@Origen", origen.Replace("'", string.Empty));
                             // The checkbox and combo values were read on the UI thread before the
                             // worker started.
-                            hashTableSubTotale.Add("@ChkRangoFecha", ChkRangoFecha);
-                            hashTableSubTotale.Add("@BusquedaPor", BusquedaPor);
-                            hashTableSubTotale.Add("@USR", LORVAVEX.PROCNASA.GLOBAL.gUsuario.Iniciales);
-                            hashTableSubTotale.Add("@CampoFecha", strFiltroTimbrado);
+                            hashTableParametros.Add("@ChkRangoFecha", ChkRangoFecha);
+                            hashTableParametros.Add("@BusquedaPor", BusquedaPor);
+                            hashTableParametros.Add("@USR", LORVAVEX.PROCNASA.GLOBAL.gUsuario.Iniciales);
+                            hashTableParametros.Add("@CampoFecha", strFiltroTimbrado);
                             // Before the procedure is called, the report definition is looked up
                             // and created if it is missing or has an Id of zero or less. AuditaNET
                             // and Guardata use different report and procedure names.
                             if (CurrentSatellite.ToString() == "AuditaNET")
                             {
-                                hashTableSubTotale.Add("@Valores", valores);
+                                hashTableParametros.Add("@Valores", valores);
                                 CLS_ReportInfo ReportInfo = MyClsReportsBAL.GetReport("BusquedaAvanzadaComprobantesImportadosSAT");
                                 if (ReportInfo == null || ReportInfo.Id <= 0)
                                 {
                                     MyClsReports_BAL.GetOrCreateBusquedaAvanzada();
                                 }
-                                dtAllDataSAT = SqlHelper.GetTableFromStoredProcedure("usp_RPT_BUSQUEDAAVANZADACOMPROBANTESIMPORTADOSSAT", hashTableSubTotale, CONFIG.SystemConnectionString);
+                                dtAllDataSAT = SqlHelper.GetTableFromStoredProcedure("usp_RPT_BUSQUEDAAVANZADACOMPROBANTESIMPORTADOSSAT", hashTableParametros, CONFIG.SystemConnectionString);
                             }
                             if (CurrentSatellite.ToString() == "Guardata")
                             {
-                                hashTableSubTotale.Add("@Valores", valores);
+                                hashTableParametros.Add("@Valores", valores);
                                 CLS_ReportInfo ReportInfo = MyClsReportsBAL.GetReport("BusquedaAvanzadaComprobantesImportados");
                                 if (ReportInfo == null || ReportInfo.Id <= 0)
                                 {
                                     MyClsReports_BAL.GetOrCreateBusquedaAvanzadaGuardata();
                                 }
-                                dtAllDataSAT = SqlHelper.GetTableFromStoredProcedure("usp_RPT_BUSQUEDAAVANZADACOMPROBANTESIMPORTADOS", hashTableSubTotale, CONFIG.SystemConnectionString);
+                                dtAllDataSAT = SqlHelper.GetTableFromStoredProcedure("usp_RPT_BUSQUEDAAVANZADACOMPROBANTESIMPORTADOS", hashTableParametros, CONFIG.SystemConnectionString);
 
                             }
 
@@ -561,31 +557,31 @@ namespace AuditaNETFenreVik.Forms
                         // final state follows the last row processed.
                         if (dtDataSATGroup.Rows.Count > 0)
                         {
-                            foreach (DataRow dt in dtDataSATGroup.Rows)
+                            foreach (DataRow row in dtDataSATGroup.Rows)
                             {
                                 try
                                 {
-                                    if (dt["ORIGEN"].ToString().Trim() == "Recibos de Nómina" && string.Equals(dt["TIPOCOMPROBANTE"].ToString().Trim(), "egreso"))
+                                    if (row["ORIGEN"].ToString().Trim() == "Recibos de Nómina" && string.Equals(row["TIPOCOMPROBANTE"].ToString().Trim(), "egreso"))
                                     {
                                         TrabajadoresEspiritbarButtonItem.Enabled = true;
                                     }
                                     else
                                         TrabajadoresEspiritbarButtonItem.Enabled = false;
 
-                                        string vTotal = String.IsNullOrEmpty(dt["TOTAL"].ToString()) ? "0" : dt["TOTAL"].ToString();
-                                        string vSubTotal = String.IsNullOrEmpty(dt["SUBTOTAL"].ToString()) ? "0" : dt["SUBTOTAL"].ToString();
-                                        string vIVA = String.IsNullOrEmpty(dt["IVA"].ToString()) ? "0" : dt["IVA"].ToString();
-                                        string vDescuento = String.IsNullOrEmpty(dt["DESCUENTO"].ToString()) ? "0" : dt["DESCUENTO"].ToString();
-                                        string vMOntoPago = String.IsNullOrEmpty(dt["MONTOPAGO"].ToString()) ? "0" : dt["MONTOPAGO"].ToString();
-                                        string vTipoCambio = String.IsNullOrEmpty(dt["TIPOCAMBIO"].ToString()) ? "0" : dt["TIPOCAMBIO"].ToString();
+                                        string vTotal = String.IsNullOrEmpty(row["TOTAL"].ToString()) ? "0" : row["TOTAL"].ToString();
+                                        string vSubTotal = String.IsNullOrEmpty(row["SUBTOTAL"].ToString()) ? "0" : row["SUBTOTAL"].ToString();
+                                        string vIVA = String.IsNullOrEmpty(row["IVA"].ToString()) ? "0" : row["IVA"].ToString();
+                                        string vDescuento = String.IsNullOrEmpty(row["DESCUENTO"].ToString()) ? "0" : row["DESCUENTO"].ToString();
+                                        string vMOntoPago = String.IsNullOrEmpty(row["MONTOPAGO"].ToString()) ? "0" : row["MONTOPAGO"].ToString();
+                                        string vTipoCambio = String.IsNullOrEmpty(row["TIPOCAMBIO"].ToString()) ? "0" : row["TIPOCAMBIO"].ToString();
                                         // Each amount is replaced in place with its converted
                                         // value. The same rate, currency, origin and voucher type
                                         // are passed for all five amount columns.
-                                        dt["TOTAL"] = ToCurrency2(Convert.ToDouble(vTotal), Convert.ToDouble(vTipoCambio), dt["MONEDA"].ToString().Trim(), dt["ORIGEN"].ToString().Trim(), dt["TIPOCOMPROBANTE"].ToString().Trim());                                    
-                                        dt["SUBTOTAL"] = ToCurrency2(Convert.ToDouble(vSubTotal), Convert.ToDouble(vTipoCambio), dt["MONEDA"].ToString().Trim() , dt["ORIGEN"].ToString().Trim(), dt["TIPOCOMPROBANTE"].ToString().Trim());                                    
-                                        dt["IVA"] = ToCurrency2(Convert.ToDouble(vIVA), Convert.ToDouble(vTipoCambio), dt["MONEDA"].ToString().Trim(), dt["ORIGEN"].ToString().Trim(), dt["TIPOCOMPROBANTE"].ToString().Trim());                                    
-                                        dt["DESCUENTO"] = ToCurrency2(Convert.ToDouble(vDescuento), Convert.ToDouble(vTipoCambio), dt["MONEDA"].ToString().Trim(), dt["ORIGEN"].ToString().Trim(), dt["TIPOCOMPROBANTE"].ToString().Trim());                                    
-                                        dt["MONTOPAGO"] = ToCurrency2(Convert.ToDouble(vMOntoPago), Convert.ToDouble(vTipoCambio), dt["MONEDA"].ToString().Trim(), dt["ORIGEN"].ToString().Trim(), dt["TIPOCOMPROBANTE"].ToString().Trim());
+                                        row["TOTAL"] = ToCurrency2(Convert.ToDouble(vTotal), Convert.ToDouble(vTipoCambio), row["MONEDA"].ToString().Trim(), row["ORIGEN"].ToString().Trim(), row["TIPOCOMPROBANTE"].ToString().Trim());                                    
+                                        row["SUBTOTAL"] = ToCurrency2(Convert.ToDouble(vSubTotal), Convert.ToDouble(vTipoCambio), row["MONEDA"].ToString().Trim() , row["ORIGEN"].ToString().Trim(), row["TIPOCOMPROBANTE"].ToString().Trim());                                    
+                                        row["IVA"] = ToCurrency2(Convert.ToDouble(vIVA), Convert.ToDouble(vTipoCambio), row["MONEDA"].ToString().Trim(), row["ORIGEN"].ToString().Trim(), row["TIPOCOMPROBANTE"].ToString().Trim());                                    
+                                        row["DESCUENTO"] = ToCurrency2(Convert.ToDouble(vDescuento), Convert.ToDouble(vTipoCambio), row["MONEDA"].ToString().Trim(), row["ORIGEN"].ToString().Trim(), row["TIPOCOMPROBANTE"].ToString().Trim());                                    
+                                        row["MONTOPAGO"] = ToCurrency2(Convert.ToDouble(vMOntoPago), Convert.ToDouble(vTipoCambio), row["MONEDA"].ToString().Trim(), row["ORIGEN"].ToString().Trim(), row["TIPOCOMPROBANTE"].ToString().Trim());
                                 }
                                 catch (Exception)
                                 {
@@ -654,12 +650,12 @@ namespace AuditaNETFenreVik.Forms
                                     // In RFC mode every row where the RFC is the issuer or the
                                     // receiver is imported. The placeholder puts the RFC in both
                                     // RFC columns and in UUID.
-                                    DataRow[] MyUUIDRows = dtDataSATGroup.Select(string.Format("RFCEMISOR='{0}' or RFCRECEPTOR='{0}'",item.Trim().Replace("'", "''")));
-                                    if (MyUUIDRows.Length > 0)
+                                    DataRow[] MyRFCRows = dtDataSATGroup.Select(string.Format("RFCEMISOR='{0}' or RFCRECEPTOR='{0}'",item.Trim().Replace("'", "''")));
+                                    if (MyRFCRows.Length > 0)
                                     {
-                                        foreach (DataRow Dt in MyUUIDRows)
+                                        foreach (DataRow row in MyRFCRows)
                                         {
-                                            ds.ImportRow(Dt);
+                                            ds.ImportRow(row);
                                             cont++;
                                         }
                                     }

@@ -365,21 +365,17 @@ namespace AuditaNETFenreVik.Forms
         }
         private string GetNameLayout(string Origen)
         {
-            string ancho = string.Empty;
             // The layout key combines the form name with the numeric satellite value and the
             // origin, for example "1_Clientes", so each satellite and origin keeps its own grid
             // layout.
-            ancho = CLS_xtraGridControl.GetLayoutName(this.Name, string.Format("{0}_{1}", (int)CurrentSatellite, Origen));
-            return ancho;
+            return CLS_xtraGridControl.GetLayoutName(this.Name, string.Format("{0}_{1}", (int)CurrentSatellite, Origen));
         }
         private string GetPathFileLayout(string Origen)
         {
-            string layoutFile = string.Empty;
             // Layout files live in a Temp folder under the application start-up path and are named
             // "v" plus the layout name plus ".xml".
-            layoutFile = System.IO.Path.Combine(Application.StartupPath, "Temp",
+            return System.IO.Path.Combine(Application.StartupPath, "Temp",
                     string.Format("v{0}.xml", GetNameLayout(Origen)));
-            return layoutFile;
         }
         /// <summary>
         /// Converts an amount to local currency and applies the sign rule for its origin and
@@ -414,12 +410,11 @@ namespace AuditaNETFenreVik.Forms
 
             return _value;
         }
-        private void habilitacontoles()
+        private void habilitaControles()
         {
-            string textbox1 = BusquedaPorcomboBoxEdit.Text;
             // The selected search mode is matched in upper case. Any unrecognised text falls to
             // the default case and leaves all controls as they were.
-            switch (textbox1.ToUpper())
+            switch (BusquedaPorcomboBoxEdit.Text.ToUpper())
             {
                 case "UUID":
                     UsarRangoFechascheckBox.Visible = false;

@@ -291,8 +291,7 @@ namespace AuditaNET.Forms.FenreVik
                 workbook = Factory.GetWorkbook(FileName);
                 // FormattedText returns cell values as they are shown in the sheet, so an RFC
                 // comes back as displayed text rather than as a raw value.
-                DataSet dsConnString = workbook.GetDataSet(GetDataFlags.FormattedText);
-                return dsConnString;
+                return workbook.GetDataSet(GetDataFlags.FormattedText);
             }
             catch (Exception ex)
             {
@@ -309,12 +308,12 @@ namespace AuditaNET.Forms.FenreVik
         {
             try
             {
-                DataSet dsConnString = null;
+                DataSet dsExcelData = null;
                 using (XLWorkbook workbook = new XLWorkbook(FileName, XLEventTracking.Disabled))
                 {
                     var ws = workbook.Worksheets;
                     int intSheetsNumber = ws.Count();
-                    dsConnString = new System.Data.DataSet(System.IO.Path.GetFileName(FileName));
+                    dsExcelData = new System.Data.DataSet(System.IO.Path.GetFileName(FileName));
                     for (int i = 1; i <= intSheetsNumber; i++)
                     {
                         //Sets the current worksheet
@@ -361,12 +360,12 @@ namespace AuditaNET.Forms.FenreVik
                         }
                         worksheet = null;
 
-                        dsConnString.Tables.Add(dt);
+                        dsExcelData.Tables.Add(dt);
                     }
 
                     workbook.Dispose();
                 }
-                return dsConnString;
+                return dsExcelData;
             }
             catch (Exception ex)
             {
