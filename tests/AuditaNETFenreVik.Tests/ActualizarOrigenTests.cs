@@ -1,4 +1,4 @@
-// Jobs of xANC720010 "Actualizar Origen de Comprobantes": importing an Excel list of RFCs and applying the
+// Tests of xANC720010 "Actualizar Origen de Comprobantes": importing an Excel list of RFCs and applying the
 // chosen origin to their SAT vouchers; and the CLS_Reports_BAL definitions.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Jobs of xANC110612 "Busqueda Avanzada Comprobantes Importados" and the rules they rest on, driven as the
+// Tests of xANC110612 "Busqueda Avanzada Comprobantes Importados" and the rules its buttons rest on, driven as the
 // launcher opens the screen: buttons clicked, dialogs answered, data inserted by each test.
 using System;
 using System.Collections;
@@ -345,7 +345,7 @@ namespace AuditaNETFenreVik.Tests
             }
         }
 
-        // Rules the jobs rest on.
+        // Rules the buttons rest on.
 
         [Theory]
         [InlineData(100, 20, "USD", "Clientes", "ingreso", 2000)]
