@@ -31,7 +31,7 @@ namespace AuditaNETFenreVik.Forms
         /// Multiline box for the pasted tax IDs. Input is forced to upper case and capped at 19000
         /// characters, so a longer paste is cut off.
         /// </summary>
-        private TextBox textBoxListaEFC;
+        private TextBox textBoxListaValores;
         private DevExpress.XtraEditors.SimpleButton btnLimpiar;
         /// <summary>
         /// Large ribbon images are chosen by index. For example, index 0 is xml.png and index 8 is
@@ -174,7 +174,7 @@ namespace AuditaNETFenreVik.Forms
             this.RibbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.splitContainerControl1 = new DevExpress.XtraEditors.SplitContainerControl();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.textBoxListaEFC = new System.Windows.Forms.TextBox();
+            this.textBoxListaValores = new System.Windows.Forms.TextBox();
             this.btnLimpiar = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.ImportGrid2Control1 = new DevExpress.XtraGrid.GridControl();
@@ -396,7 +396,7 @@ namespace AuditaNETFenreVik.Forms
             // 
             // panelControl1
             // 
-            this.panelControl1.Controls.Add(this.textBoxListaEFC);
+            this.panelControl1.Controls.Add(this.textBoxListaValores);
             this.panelControl1.Controls.Add(this.btnLimpiar);
             this.panelControl1.Controls.Add(this.labelControl3);
             this.panelControl1.Dock = System.Windows.Forms.DockStyle.Left;
@@ -405,15 +405,15 @@ namespace AuditaNETFenreVik.Forms
             this.panelControl1.Size = new System.Drawing.Size(254, 427);
             this.panelControl1.TabIndex = 5;
             // 
-            // textBoxListaEFC
+            // textBoxListaValores
             // 
-            this.textBoxListaEFC.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.textBoxListaEFC.Location = new System.Drawing.Point(11, 66);
-            this.textBoxListaEFC.MaxLength = 19000;
-            this.textBoxListaEFC.Multiline = true;
-            this.textBoxListaEFC.Name = "textBoxListaEFC";
-            this.textBoxListaEFC.Size = new System.Drawing.Size(235, 360);
-            this.textBoxListaEFC.TabIndex = 5;
+            this.textBoxListaValores.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.textBoxListaValores.Location = new System.Drawing.Point(11, 66);
+            this.textBoxListaValores.MaxLength = 19000;
+            this.textBoxListaValores.Multiline = true;
+            this.textBoxListaValores.Name = "textBoxListaValores";
+            this.textBoxListaValores.Size = new System.Drawing.Size(235, 360);
+            this.textBoxListaValores.TabIndex = 5;
             // 
             // btnLimpiar
             // 

@@ -336,7 +336,7 @@ namespace AuditaNETFenreVik.Forms
 
         private void btnLimpiar_Click(object sender, EventArgs e)
         {
-            this.textBoxListaEFC.Text = string.Empty;
+            this.textBoxListaValores.Text = string.Empty;
         }
 
         private void ImportGrid1View_CustomSummaryCalculate(object sender, CustomSummaryEventArgs e)

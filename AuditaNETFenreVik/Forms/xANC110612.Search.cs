@@ -198,7 +198,7 @@ namespace AuditaNETFenreVik.Forms
                         // IDs are split on stringSeparators, and empty entries are dropped. An
                         // input of only separators gives an empty list, and valores then keeps its
                         // previous value.
-                        ListaValores = textBoxListaEFC.Text.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
+                        ListaValores = textBoxListaValores.Text.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
                         string[] _RFCs = new string[ListaValores.Length];
 
                         List<string> ValoresDistintos = new List<string>();
@@ -235,7 +235,7 @@ namespace AuditaNETFenreVik.Forms
                         switch (BusquedaPorcomboBoxEdit.Text.ToUpper())
                         {
                             case "UUID":
-                                if (String.IsNullOrWhiteSpace(textBoxListaEFC.Text))
+                                if (String.IsNullOrWhiteSpace(textBoxListaValores.Text))
                                 {
                                     bEnableEvents = true;
                                     this.Cursor = Cursors.Default;
@@ -290,7 +290,7 @@ namespace AuditaNETFenreVik.Forms
                                     throw new Exception("La fecha inicial no debe ser mayor que la fecha final.");
                                 break;
                             case "RFC":
-                                if (String.IsNullOrWhiteSpace(textBoxListaEFC.Text))
+                                if (String.IsNullOrWhiteSpace(textBoxListaValores.Text))
                                 {
                                     bEnableEvents = true;
                                     this.Cursor = Cursors.Default;
@@ -533,7 +533,7 @@ namespace AuditaNETFenreVik.Forms
         private void Callback_GralCallBack2(object sender, CLS_BackgroundResponse e)
         {
             int CantidadComprobante = 0;
-            int NumeroRFCDifer = 0;
+            int NumeroNoEncontrados = 0;
             try
             {
                 switch (e.Response.StepCustom)
@@ -632,9 +632,9 @@ namespace AuditaNETFenreVik.Forms
                                         ds.Rows[cont]["RAZONSOCIALEMISOR"] = "No se encontro el UUID";
                                         ds.Rows[cont]["RAZONSOCIALRECEPTOR"] = "No se encontro el UUID";
                                         cont++;
-                                        // NumeroRFCDifer counts the UUID placeholder rows so the
+                                        // NumeroNoEncontrados counts the UUID placeholder rows so the
                                         // final message can leave them out of the found count.
-                                        NumeroRFCDifer++;
+                                        NumeroNoEncontrados++;
                                     }
                                 }
 
@@ -679,7 +679,7 @@ namespace AuditaNETFenreVik.Forms
                                         cont++;
                                         // RFC placeholders are counted too, so the final message
                                         // leaves them out of the found count.
-                                        NumeroRFCDifer++;
+                                        NumeroNoEncontrados++;
                                     }
                                 }
                                 break;
@@ -723,7 +723,7 @@ namespace AuditaNETFenreVik.Forms
                             // The message runs in finally, so it appears even after an error. It
                             // reports rows shown minus UUID or RFC placeholders, against the number of
                             // values entered. For example, 5 UUIDs with 2 not found gives 3 of 5.
-                            MessageBox.Show(String.Format("Se encontraron {0} comprobantes de {1}", CantidadComprobante-NumeroRFCDifer, ListaValores.Count()), "Información", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(String.Format("Se encontraron {0} comprobantes de {1}", CantidadComprobante-NumeroNoEncontrados, ListaValores.Count()), "Información", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         break;
                 }

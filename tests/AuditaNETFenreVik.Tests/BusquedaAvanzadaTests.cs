@@ -32,8 +32,8 @@ namespace AuditaNETFenreVik.Tests
 
         public string List
         {
-            get => Host.Get(() => Host.Field<TextBox>(Screen, "textBoxListaEFC").Text);
-            set => Host.Do(() => Host.Field<TextBox>(Screen, "textBoxListaEFC").Text = value);
+            get => Host.Get(() => Host.Field<TextBox>(Screen, "textBoxListaValores").Text);
+            set => Host.Do(() => Host.Field<TextBox>(Screen, "textBoxListaValores").Text = value);
         }
 
         /// <summary>Types the values one per line, presses Buscar and answers the closing message.</summary>
