@@ -180,9 +180,9 @@ namespace AuditaNETFenreVik.Forms
                         this.Cursor = Cursors.WaitCursor;
                         Application.DoEvents();
 
-                        // The start date is parsed from FechaInicialDateEdit's text and the end date from
-                        // FechaFinalDateEdit's text. These values are used whatever the search mode
-                        // is.
+                        // The start date is parsed from FechaInicialDateEdit's text and the end date
+                        // from FechaFinalDateEdit's text. These values are used whatever the search
+                        // mode is.
                         if (!DateTime.TryParse(FechaInicialDateEdit.Text, out LastDateInit))
                         {
                             throw new System.Exception("La fecha inicial no tien un formato valido");
